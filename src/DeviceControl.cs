@@ -152,7 +152,7 @@ namespace BradeVel.Drivers.TALVATRO
 
 			string strCode;
 			if (bSave)
-							DriverAPIs[keyCode] = SelectedDevice.m_usDeviceCode.ToString();
+				DriverAPIs[keyCode] = SelectedDevice.m_usDeviceCode.ToString();
 			else if (DriverAPIs.TryGetValue(keyCode, out strCode))
 			{
 				foreach (TreeNode node in tvDevice.Nodes)
