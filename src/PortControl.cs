@@ -306,7 +306,7 @@ namespace BradeVel.Drivers.TALVATRO
 			ControlEnable("rdLength7",false);	// No data length 7 bits.
 			ControlEnable("rdFlowXONXOFF",false);	// No XON/XOFF. 
 			ControlEnable("rdStop2",false);		// No stop bits 2 T.
-			ControlEnable("rdFlowEr",false);	// No Stx/Parity error code only.
+			ControlEnable("rdFlowStxParity",false);	// No Stx/Parity error code only.
 			ControlEnable("rdParityOdd",false);	// No odd parities.
 			ControlEnable("rdParityEven",false);	// No even parities.
 			ControlEnable("rdRS422_4",false);	// Without RS-422(4-wires).

@@ -37,7 +37,7 @@ namespace BradeVel.Drivers.TALVATRO.Tests
 		public void PortStartsWithTrimmedSpeedsAutoBaudAndDisabledOptions()
 		{
 			DriverControl control = (DriverControl)m_Property.NewGUI(1, "guiportsio");
-			string[] strDisabled = { "rdLength7", "rdStop2", "rdParityOdd", "rdParityEven", "rdFlowEr", "rdFlowXONXOFF", "rdRS422_2", "rdRS422_4" };
+			string[] strDisabled = { "rdLength7", "rdStop2", "rdParityOdd", "rdParityEven", "rdFlowEr", "rdFlowXONXOFF", "rdFlowStxParity", "rdRS422_2", "rdRS422_4" };
 			foreach (string strName in strDisabled)
 				Assert.False(control.ControlGet(strName).Enabled, strName);
 			control.ControlInitialize();

@@ -42,7 +42,7 @@ namespace BradeVel.BaseClasses.EditDriver
 			AddGroup("Data Length", 70, "rdLength8", "8 bits", "rdLength7", "7 bits");
 			AddGroup("Stop Bits", 118, "rdStop1", "1 bit", "rdStop2", "2 bits");
 			AddGroup("Parity", 166, "rdParityNone", "None", "rdParityOdd", "Odd", "rdParityEven", "Even");
-			AddGroup("Flow Control", 214, "rdFlowNone", "None", "rdFlowEr", "ER", "rdFlowXONXOFF", "XON/XOFF");
+			AddGroup("Flow Control", 214, "rdFlowNone", "None", "rdFlowEr", "ER", "rdFlowXONXOFF", "XON/XOFF", "rdFlowStxParity", "STX/Parity");
 			AddGroup("Interface", 262, "rdRS232C", "RS-232C", "rdRS422_2", "RS-422 (2 wires)", "rdRS422_4", "RS-422 (4 wires)");
 			m_TitleTbl["[sio],speed"] = lbSpeed.Text;
 			SetDefaults();
@@ -53,6 +53,7 @@ namespace BradeVel.BaseClasses.EditDriver
 		/// </summary>
 		private void AddGroup(string strTitle, int y, params string[] strRadios)
 		{
+			int nWidth = 860 / strRadios.Length;
 			GroupBox box = new GroupBox();
 			box.Text = strTitle;
 			box.SetBounds(8, y, 440, 44);
@@ -61,7 +62,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				RadioButton rd = new RadioButton();
 				rd.Name = strRadios[i];
 				rd.Text = strRadios[i + 1];
-				rd.SetBounds(10 + 70 * i, 16, 130, 20);
+				rd.SetBounds(10 + nWidth * i / 2, 16, nWidth - 5, 20);
 				box.Controls.Add(rd);
 			}
 			Controls.Add(box);
