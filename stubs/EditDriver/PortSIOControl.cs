@@ -53,7 +53,7 @@ namespace BradeVel.BaseClasses.EditDriver
 		/// </summary>
 		private void AddGroup(string strTitle, int y, params string[] strRadios)
 		{
-			int nWidth = 860 / strRadios.Length;
+			int nWidth = 430 / (strRadios.Length / 2);
 			GroupBox box = new GroupBox();
 			box.Text = strTitle;
 			box.SetBounds(8, y, 440, 44);
@@ -62,7 +62,7 @@ namespace BradeVel.BaseClasses.EditDriver
 				RadioButton rd = new RadioButton();
 				rd.Name = strRadios[i];
 				rd.Text = strRadios[i + 1];
-				rd.SetBounds(10 + nWidth * i / 2, 16, nWidth - 5, 20);
+				rd.SetBounds(10 + nWidth * (i / 2), 16, nWidth - 5, 20);
 				box.Controls.Add(rd);
 			}
 			Controls.Add(box);
