@@ -72,11 +72,11 @@ namespace BradeVel.Drivers.TALVATRO
 			// "sec" is Footer.
 			m_FooterTbl[string.Format("[sio],{0}",keyRefCycle)] = lblSec.Text;
 
-			nmStation.Minimum = 10;
-			nmStation.Maximum = 59;
+			nmStation.Minimum = DriverProperty.EDIT_SIO_REFCYCLE_MIN;
+			nmStation.Maximum = DriverProperty.EDIT_SIO_REFCYCLE_MAX;
 			// Minimum and Maximum are set first so that 50 falls inside the allowed range when
 			// Value is assigned. NumericUpDown rejects a value outside its current range.
-			nmStation.Value = 50;
+			nmStation.Value = DriverProperty.EDIT_SIO_REFCYCLE_DEF;
 
 			// The speed list is trimmed once here, before any settings are loaded into it.
 			BaudrateInitialize();
@@ -320,7 +320,7 @@ namespace BradeVel.Drivers.TALVATRO
 		{
 			// Setting Checked raises CheckedChanged, which disables the speed combo. The handler
 			// is attached in InitializeComponent, so this must run after it.
-			chkAutoBaud.Checked = true;
+			chkAutoBaud.Checked = DriverProperty.m_bAutoBaudDefault;
 			DisableControls();
 		}
 
