@@ -33,21 +33,14 @@ namespace BradeVel.Drivers.TALVATRO
 		/// </summary>
 		public PortControl()
 		{
-			Control ctrl;
-
-			ctrl = ControlGet("bnDefault");		// Dummy to avoid warning.
-
-			ComboBox cbSpeed = (ComboBox)ControlGet("cbSpeed");
-
 			//
 			// The call required by the Windows.Forms Form Designer.
 			//
 			InitializeComponent();
 
-			int tab = cbSpeed.TabIndex;
 			// This overrides the TabIndex loaded from resources, so focus moves from the speed
 			// combo straight to the check box.
-			chkAutoBaud.TabIndex = tab + 1;
+			chkAutoBaud.TabIndex = ControlGet("cbSpeed").TabIndex + 1;
 			// Originally set.
 			InitializeSpecialSettings();
 
